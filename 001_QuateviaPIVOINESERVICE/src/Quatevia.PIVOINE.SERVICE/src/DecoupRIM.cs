@@ -87,7 +87,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public string LogFile
         {
             get { return strLogFile; }
-            set { strLogFile = value; }
+            set { strLogFile = PivoineManager.FichierLog = value; }
         }
 
         #endregion
@@ -223,7 +223,7 @@ namespace Quatevia.PIVOINE.SERVICE
                         // Ligne trop courte
                         LinesRejected++;
                         PivoineManager.EnregistrementErreurFormatRPS(LocalizedMessages.LocalizedText23());
-                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText23(), LinesRead.ToString().PadLeft(8, '0'), strRim));
+                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText25(), LinesRead.ToString().PadLeft(8, '0'), strRim));
                     }
                 }
             }

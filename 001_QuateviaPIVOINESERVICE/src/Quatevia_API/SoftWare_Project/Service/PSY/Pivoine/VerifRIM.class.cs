@@ -1,4 +1,3 @@
-using Quatevia.Pmsi.Pivoine.Metier;
 using QUATEVIA.API.PP.UTILS.BD;
 
 namespace QUATEVIA.API.PP.PSY.PIVOINE
