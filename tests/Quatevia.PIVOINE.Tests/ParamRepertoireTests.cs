@@ -23,11 +23,12 @@ namespace Quatevia.PIVOINE.Tests
         [Fact]
         public void Valider_EnregistreLesRepertoiresEtCopieLAncienTravail()
         {
+            string demarrage = Settings.Default.RepertoireTravail;
             ParamRepertoire.SaveParamRepertoire(dossier, dossier + "/sauvegarde");
 
             Assert.Equal(dossier, new Settings().RepertoireTravail);
             Assert.Equal(dossier + "/sauvegarde", new Settings().RepertoireSauvegarde);
-            Assert.NotEqual(dossier, Settings.Default.RepertoireTravail);
+            Assert.Equal(demarrage, Settings.Default.RepertoireTravail);
 
             string ancien = Directory.CreateDirectory(Path.Combine(dossier, "ancien", "sous")).Parent.FullName;
             File.WriteAllText(Path.Combine(ancien, "a.txt"), "a");
