@@ -32,17 +32,25 @@ namespace Quatevia.PIVOINE.SERVICE.Tests
         public void ExistDiag_TrouveLesCodesDeLaTableDeReference()
         {
             string table = Path.GetTempFileName();
+            string autre = Path.GetTempFileName();
             File.WriteAllLines(table, new[] { "F200", "F321" });
+            File.WriteAllLines(autre, new[] { "Z999" });
             CustomFunction fonction = new CustomFunction();
             try
             {
                 Assert.True(fonction.ExistDiag("F321", table));
+                Assert.False(fonction.ExistDiag("Z999", table));
+                Assert.False(fonction.ExistDiag("F32", table));
+                Assert.False(fonction.ExistDiag("20", table));
+                Assert.True(new CustomFunction().ExistDiag("Z999", autre));
+                Assert.True(fonction.ExistDiag("F200", table));
                 Assert.False(fonction.ExistDiag("Z999", table));
                 fonction.FreeRes();
             }
             finally
             {
                 File.Delete(table);
+                File.Delete(autre);
             }
         }
     }

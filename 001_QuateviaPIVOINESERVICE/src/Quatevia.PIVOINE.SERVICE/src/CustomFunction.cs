@@ -10,7 +10,7 @@ namespace Quatevia.PIVOINE.SERVICE
     /// </summary>
     public class CustomFunction
     {
-        static string strDiags = string.Empty;
+        private string strDiags = string.Empty;
         private bool isLoaded;
         private FileStream Fs;
         private BinaryReader Br;
@@ -167,7 +167,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     LoadDiags(table_ref);
                 }
-                bool res = strDiags.Contains(sCode);
+                bool res = Regex.IsMatch(strDiags, @"(?<!\w)" + Regex.Escape(sCode) + @"(?!\w)");
                 return res;
             }
             catch
