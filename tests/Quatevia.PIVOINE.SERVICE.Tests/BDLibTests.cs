@@ -12,10 +12,12 @@ namespace Quatevia.PIVOINE.SERVICE.Tests
     public class BDLibTests : IDisposable
     {
         private readonly string fichier = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+        private readonly string autre = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
 
         public void Dispose()
         {
             File.Delete(fichier);
+            File.Delete(autre);
         }
 
         [Fact]
@@ -25,6 +27,7 @@ namespace Quatevia.PIVOINE.SERVICE.Tests
             bd.doREQ_ACT("CREATE TABLE RIM_FIX (IPP TEXT, DATNAISS TEXT)");
             bd.doREQ_ACT("INSERT INTO RIM_FIX VALUES ('1', '27081974')");
             bd.doREQ_ACT("INSERT INTO RIM_FIX VALUES ('2', '01011950')");
+            new BDLib("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + autre).doREQ_ACT("CREATE TABLE AUTRE (IPP TEXT)");
 
             Assert.Equal(2, Convert.ToInt32(bd.doREQ_SEL("SELECT COUNT(*) FROM RIM_FIX")));
             DataTable table = bd.doREQ_SEL_DT("SELECT * FROM RIM_FIX ORDER BY IPP", "RIM_FIX");

@@ -10,7 +10,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
 {
     public class BDLib
     {
-        private static string sConnectionString;
+        private string sConnectionString;
 
         public BDLib(string sCnxString)
         {
@@ -45,7 +45,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
             }
             catch (Exception oEx)
             {
-                throw new BDLibException(oEx.Message, oEx.InnerException);
+                throw new BDLibException(oEx.Message, oEx);
             }
         }
 
@@ -69,7 +69,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
             }
             catch (Exception oEx)
             {
-                throw new BDLibException(oEx.Message, oEx.InnerException);
+                throw new BDLibException(oEx.Message, oEx);
             }
         }
 
@@ -94,7 +94,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
             {
                 if (!sRequete.StartsWith(StringCodec.DecodeBase64("RABSAE8AUAA=")))
                 {
-                    throw new BDLibException(sRequete + Environment.NewLine + oEx.Message, oEx.InnerException);
+                    throw new BDLibException(sRequete + Environment.NewLine + oEx.Message, oEx);
                 }
             }
             finally
@@ -124,7 +124,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
             }
             catch (Exception oEx)
             {
-                throw new BDLibException(oEx.Message, oEx.InnerException);
+                throw new BDLibException(oEx.Message, oEx);
             }
             finally
             {
@@ -157,7 +157,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
             }
             catch (Exception oEx)
             {
-                throw new BDLibException(oEx.Message, oEx.InnerException);
+                throw new BDLibException(oEx.Message, oEx);
             }
         }
 
