@@ -59,7 +59,11 @@ namespace Quatevia.PIVOINE.Tests
             Assert.True(ParamRepertoire.ImporterParametre(fichier, Path.Combine(dossier, "copie")));
             Assert.Equal("/travail", new Settings().RepertoireTravail);
             Assert.Equal("/sauvegarde", new Settings().RepertoireSauvegarde);
-            Assert.True(File.Exists(Path.Combine(dossier, "copie", Path.GetFileName(fichier))));
+            string copie = Path.Combine(dossier, "copie", Path.GetFileName(fichier));
+            Assert.True(File.Exists(copie));
+            ParamRepertoire.SaveParamRepertoire("/autre", "/autre");
+            Assert.True(ParamRepertoire.ImporterParametre(copie, Path.Combine(dossier, "copie")));
+            Assert.Equal("/travail", new Settings().RepertoireTravail);
 
             File.WriteAllText(fichier, "pas un export");
             Assert.False(ParamRepertoire.ImporterParametre(fichier, Path.Combine(dossier, "copie")));

@@ -108,7 +108,11 @@ namespace Quatevia.Commun.ParametrageRepertoire
                     return false;
                 }
                 Directory.CreateDirectory(repertoire);
-                File.Copy(fichier, Path.Combine(repertoire, Path.GetFileName(fichier)), true);
+                string copie = Path.Combine(repertoire, Path.GetFileName(fichier));
+                if (Path.GetFullPath(fichier) != Path.GetFullPath(copie))
+                {
+                    File.Copy(fichier, copie, true);
+                }
                 SaveParamRepertoire(travail.Value, sauvegarde.Value);
                 return true;
             }
