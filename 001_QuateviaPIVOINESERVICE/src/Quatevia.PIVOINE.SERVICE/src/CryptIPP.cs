@@ -58,11 +58,12 @@ namespace Quatevia.PIVOINE.SERVICE
         private string ComputeFileCRC(string filename)
         {
             string result = "";
-            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-            MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] byteTemp = md5.ComputeHash(fs);
-
-            fs.Close();
+            byte[] byteTemp;
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+            using (MD5 md5 = new MD5CryptoServiceProvider())
+            {
+                byteTemp = md5.ComputeHash(fs);
+            }
 
             for (int i = 0; i < byteTemp.Length; i++)
                 result += EncodeBinaire(GetBinaire(Convert.ToInt32(byteTemp[i]), 10));

@@ -107,12 +107,16 @@ namespace Quatevia.PIVOINE.SERVICE
             File.Delete(OutputDir + StringManager.str40application);
             File.Delete(OutputDir + StringManager.str42application);
 
-            StreamWriter swfix = new StreamWriter(OutputDir + StringManager.str44application, false, Encoding.Default); //Pas d'append car l'on reparti de 0
-            StreamWriter swvar = new StreamWriter(OutputDir + StringManager.str46application, false, Encoding.Default);
-            StreamReader sr = new StreamReader(FileToProcess, Encoding.Default);
+            StreamWriter swfix = null;
+            StreamWriter swvar = null;
+            StreamReader sr = null;
 
             try
             {
+                swfix = new StreamWriter(OutputDir + StringManager.str44application, false, Encoding.Default); //Pas d'append car l'on reparti de 0
+                swvar = new StreamWriter(OutputDir + StringManager.str46application, false, Encoding.Default);
+                sr = new StreamReader(FileToProcess, Encoding.Default);
+
                 string strRim = string.Empty;
                 string codeEnreg = string.Empty;
 
@@ -158,9 +162,18 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
-                sr.Close();
-                swvar.Close();
-                swfix.Close();
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+                if (swvar != null)
+                {
+                    swvar.Close();
+                }
+                if (swfix != null)
+                {
+                    swfix.Close();
+                }
             }
         }
 
@@ -190,6 +203,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 swfix = new StreamWriter(OutputDir + StringManager.str64application, false, Encoding.Default); //Pas d'append car l'on reparti de 0
                 swvar = new StreamWriter(OutputDir + StringManager.str66application, false, Encoding.Default);
                 sr = new StreamReader(FileToProcess, Encoding.Default);
+
 
                 while ((strRim = sr.ReadLine()) != null)
                 {
