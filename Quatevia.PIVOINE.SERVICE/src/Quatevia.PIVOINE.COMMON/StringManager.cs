@@ -9,19 +9,15 @@ namespace Quatevia.PIVOINE.COMMON
     {
         #region Découpage RPA
 
-        public static readonly string str40application = Path.DirectorySeparatorChar + "fix_rpa.tmp.txt";
-        public static readonly string str42application = Path.DirectorySeparatorChar + "var_rpa.tmp.txt";
-        public static readonly string str44application = str40application;
-        public static readonly string str46application = str42application;
+        public static readonly string FichierFixRPA = Path.DirectorySeparatorChar + "fix_rpa.tmp.txt";
+        public static readonly string FichierVarRPA = Path.DirectorySeparatorChar + "var_rpa.tmp.txt";
 
         #endregion
 
         #region Découpage RPS
 
-        public static readonly string str60application = Path.DirectorySeparatorChar + "fix_rps.tmp.txt";
-        public static readonly string str62application = Path.DirectorySeparatorChar + "var_rps.tmp.txt";
-        public static readonly string str64application = str60application;
-        public static readonly string str66application = str62application;
+        public static readonly string FichierFixRPS = Path.DirectorySeparatorChar + "fix_rps.tmp.txt";
+        public static readonly string FichierVarRPS = Path.DirectorySeparatorChar + "var_rps.tmp.txt";
 
         #endregion
     }

@@ -104,8 +104,8 @@ namespace Quatevia.PIVOINE.SERVICE
             if (!Directory.Exists(OutputDir))
                 throw new DirectoryNotFoundException();
 
-            File.Delete(OutputDir + StringManager.str40application);
-            File.Delete(OutputDir + StringManager.str42application);
+            File.Delete(OutputDir + StringManager.FichierFixRPA);
+            File.Delete(OutputDir + StringManager.FichierVarRPA);
 
             StreamWriter swfix = null;
             StreamWriter swvar = null;
@@ -113,8 +113,8 @@ namespace Quatevia.PIVOINE.SERVICE
 
             try
             {
-                swfix = new StreamWriter(OutputDir + StringManager.str44application, false, Encoding.Default); //Pas d'append car l'on reparti de 0
-                swvar = new StreamWriter(OutputDir + StringManager.str46application, false, Encoding.Default);
+                swfix = new StreamWriter(OutputDir + StringManager.FichierFixRPA, false, Encoding.Default); //Pas d'append car l'on reparti de 0
+                swvar = new StreamWriter(OutputDir + StringManager.FichierVarRPA, false, Encoding.Default);
                 sr = new StreamReader(FileToProcess, Encoding.Default);
 
                 string strRim = string.Empty;
@@ -197,13 +197,12 @@ namespace Quatevia.PIVOINE.SERVICE
 
             try
             {
-                File.Delete(OutputDir + StringManager.str60application);
-                File.Delete(OutputDir + StringManager.str62application);
+                File.Delete(OutputDir + StringManager.FichierFixRPS);
+                File.Delete(OutputDir + StringManager.FichierVarRPS);
 
-                swfix = new StreamWriter(OutputDir + StringManager.str64application, false, Encoding.Default); //Pas d'append car l'on reparti de 0
-                swvar = new StreamWriter(OutputDir + StringManager.str66application, false, Encoding.Default);
+                swfix = new StreamWriter(OutputDir + StringManager.FichierFixRPS, false, Encoding.Default); //Pas d'append car l'on reparti de 0
+                swvar = new StreamWriter(OutputDir + StringManager.FichierVarRPS, false, Encoding.Default);
                 sr = new StreamReader(FileToProcess, Encoding.Default);
-
 
                 while ((strRim = sr.ReadLine()) != null)
                 {
