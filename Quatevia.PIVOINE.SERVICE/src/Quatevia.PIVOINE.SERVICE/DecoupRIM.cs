@@ -143,16 +143,16 @@ namespace Quatevia.PIVOINE.SERVICE
                         {
                             // Code enreg inconnu
                             LinesRejected++;
-                            PivoineManager.EnregistrementErreurFormatRPA(LocalizedMessages.LocalizedText16());
-                            PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText18(), LinesRead.ToString().PadLeft(8, '0'), strRim));
+                            PivoineManager.EnregistrementErreurFormatRPA(LocalizedMessages.CodeInconnuRPA());
+                            PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LigneRPA(), LinesRead.ToString().PadLeft(8, '0'), strRim));
                         }
                     }
                     else
                     {
                         // Ligne trop courte
                         LinesRejected++;
-                        PivoineManager.EnregistrementErreurFormatRPA(LocalizedMessages.LocalizedText17());
-                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText18(), LinesRead.ToString().PadLeft(8, '0'), strRim));
+                        PivoineManager.EnregistrementErreurFormatRPA(LocalizedMessages.LigneTropCourteRPA());
+                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LigneRPA(), LinesRead.ToString().PadLeft(8, '0'), strRim));
                     }
                 }
             }
@@ -226,8 +226,8 @@ namespace Quatevia.PIVOINE.SERVICE
                         {
                             // Code enreg inconnu
                             LinesRejected++;
-                            PivoineManager.EnregistrementErreurFormatRPS(LocalizedMessages.LocalizedText22());
-                            PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText25(), LinesRead.ToString().PadLeft(8, '0'), strRim));
+                            PivoineManager.EnregistrementErreurFormatRPS(LocalizedMessages.CodeInconnuRPS());
+                            PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LigneRPS(), LinesRead.ToString().PadLeft(8, '0'), strRim));
                         }
 
                     }
@@ -235,8 +235,8 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         // Ligne trop courte
                         LinesRejected++;
-                        PivoineManager.EnregistrementErreurFormatRPS(LocalizedMessages.LocalizedText23());
-                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText25(), LinesRead.ToString().PadLeft(8, '0'), strRim));
+                        PivoineManager.EnregistrementErreurFormatRPS(LocalizedMessages.LigneTropCourteRPS());
+                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LigneRPS(), LinesRead.ToString().PadLeft(8, '0'), strRim));
                     }
                 }
             }
@@ -292,16 +292,16 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         // Ligne de longueur inconsistante
                         LinesRejected++;
-                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText21(), 150 + NbVar * 8, rim.Length));
-                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText25(), LinesRead.ToString().PadLeft(8, '0'), rim));
+                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LongueurIncoherenteRPS(), 150 + NbVar * 8, rim.Length));
+                        PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LigneRPS(), LinesRead.ToString().PadLeft(8, '0'), rim));
                     }
                 }
                 else
                 {
                     // Ligne trop courte
                     LinesRejected++;
-                    PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText24(), 150));
-                    PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LocalizedText25(), LinesRead.ToString().PadLeft(8, '0'), rim));
+                    PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LongueurMinimaleRPS(), 150));
+                    PivoineManager.EnregistrementErreurFormatRPS(string.Format(LocalizedMessages.LigneRPS(), LinesRead.ToString().PadLeft(8, '0'), rim));
                 }
             }
             catch (Exception e)
@@ -346,16 +346,16 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         // Ligne de longueur inconsistante
                         LinesRejected++;
-                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText15(), 90 + NbVar * 8, rim.Length));
-                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText18(), LinesRead.ToString().PadLeft(8, '0'), rim));
+                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LongueurIncoherenteRPA(), 90 + NbVar * 8, rim.Length));
+                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LigneRPA(), LinesRead.ToString().PadLeft(8, '0'), rim));
                     }
                 }
                 else
                 {
                     // Ligne trop courte
                     LinesRejected++;
-                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText19(), 90));
-                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText18(), LinesRead.ToString().PadLeft(8, '0'), rim));
+                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LongueurMinimaleRPA(), 90));
+                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LigneRPA(), LinesRead.ToString().PadLeft(8, '0'), rim));
                 }
             }
             catch (Exception e)
@@ -395,16 +395,16 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         // Ligne de longueur inconsistante
                         LinesRejected++;
-                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText15(), 91 + NbVar * 8, rim.Length));
-                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText18(), LinesRead.ToString().PadLeft(8, '0'), rim));
+                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LongueurIncoherenteRPA(), 91 + NbVar * 8, rim.Length));
+                        PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LigneRPA(), LinesRead.ToString().PadLeft(8, '0'), rim));
                     }
                 }
                 else
                 {
                     // Ligne trop courte
                     LinesRejected++;
-                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText19(), 91));
-                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LocalizedText18(), LinesRead.ToString().PadLeft(8, '0'), rim));
+                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LongueurMinimaleRPA(), 91));
+                    PivoineManager.EnregistrementErreurFormatRPA(string.Format(LocalizedMessages.LigneRPA(), LinesRead.ToString().PadLeft(8, '0'), rim));
                 }
             }
             catch (Exception e)

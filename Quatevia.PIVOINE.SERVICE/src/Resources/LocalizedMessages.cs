@@ -18,43 +18,43 @@ namespace Resources {
             }
         }
         
-        internal static string LocalizedText15() {
+        internal static string LongueurIncoherenteRPA() {
             return Manager.GetString("LongueurIncoherenteRPA");
         }
         
-        internal static string LocalizedText16() {
+        internal static string CodeInconnuRPA() {
             return Manager.GetString("CodeInconnuRPA");
         }
         
-        internal static string LocalizedText17() {
+        internal static string LigneTropCourteRPA() {
             return Manager.GetString("LigneTropCourteRPA");
         }
         
-        internal static string LocalizedText18() {
+        internal static string LigneRPA() {
             return Manager.GetString("LigneRPA");
         }
         
-        internal static string LocalizedText19() {
+        internal static string LongueurMinimaleRPA() {
             return Manager.GetString("LongueurMinimaleRPA");
         }
         
-        internal static string LocalizedText21() {
+        internal static string LongueurIncoherenteRPS() {
             return Manager.GetString("LongueurIncoherenteRPS");
         }
         
-        internal static string LocalizedText22() {
+        internal static string CodeInconnuRPS() {
             return Manager.GetString("CodeInconnuRPS");
         }
         
-        internal static string LocalizedText23() {
+        internal static string LigneTropCourteRPS() {
             return Manager.GetString("LigneTropCourteRPS");
         }
         
-        internal static string LocalizedText24() {
+        internal static string LongueurMinimaleRPS() {
             return Manager.GetString("LongueurMinimaleRPS");
         }
         
-        internal static string LocalizedText25() {
+        internal static string LigneRPS() {
             return Manager.GetString("LigneRPS");
         }
     }
