@@ -13,8 +13,8 @@ namespace Quatevia.PIVOINE.SERVICE
         #region Constantes
 
 
-        private const int P05_P06 = 18;
-        private const int P07 = 3;
+        private const int DEBUT_CODE_ENREG = 18;
+        private const int LONGUEUR_CODE_ENREG = 3;
         private const string P05_P06_OUT_FILE_FIX_RPS = "fix_rps.tmp.txt";
         private const string P05_P06_OUT_FILE_FIX_RPA = "fix_rpa.tmp.txt";
         private const string P05_P06_OUT_FILE_VAR_RPS = "var_rps.tmp.txt";
@@ -132,7 +132,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     else if (strRim.Length > 21)
                     {
                         // Récupère le code enregistrement
-                        codeEnreg = strRim.Substring(P05_P06, P07).ToUpper();
+                        codeEnreg = strRim.Substring(DEBUT_CODE_ENREG, LONGUEUR_CODE_ENREG).ToUpper();
 
                         if (Array.IndexOf(aP07, codeEnreg) != -1)
                         {
@@ -216,7 +216,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     else if (strRim.Length > 21)
                     {
                         // Récupère le code enregistrement
-                        codeEnreg = strRim.Substring(P05_P06, P07).ToUpper();
+                        codeEnreg = strRim.Substring(DEBUT_CODE_ENREG, LONGUEUR_CODE_ENREG).ToUpper();
 
                         if (Array.IndexOf(aP05, codeEnreg) != -1)
                         {
