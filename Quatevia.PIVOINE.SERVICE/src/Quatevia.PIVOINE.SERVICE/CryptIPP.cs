@@ -40,7 +40,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 string strMD5 = string.Empty;
                 string strOut = string.Empty;
 
-                strMD5 = ComputeFileCRC(tempFiles.BasePath + StringCodec.DecodeBase64("UwBpAG4AcAA="));
+                strMD5 = ComputeFileMD5(tempFiles.BasePath + StringCodec.DecodeBase64("UwBpAG4AcAA="));
                 for (int i = 0; i < 32; i += 2)
                     strOut += strMD5.Substring(i + 1, 1);
                 return strOut;
@@ -55,7 +55,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
         }
 
-        private string ComputeFileCRC(string filename)
+        private string ComputeFileMD5(string filename)
         {
             string result = "";
             byte[] byteTemp;
@@ -66,31 +66,31 @@ namespace Quatevia.PIVOINE.SERVICE
             }
 
             for (int i = 0; i < byteTemp.Length; i++)
-                result += EncodeBinaire(GetBinaire(Convert.ToInt32(byteTemp[i]), 10));
+                result += EncodeBinaire(GetBinaire(byteTemp[i], 10));
 
             return result;
         }
 
-        private string EncodeBinaire(string IPP)
+        private string EncodeBinaire(string binaire)
         {
             int iLength;
-            string myIPP = "";
-            string myIPP1 = "";
-            iLength = IPP.Length;
+            string strCode = "";
+            string strBinaire = "";
+            iLength = binaire.Length;
             if (iLength % 5 != 0)
                 iLength = ((iLength / 5) + 1) * 5;
-            myIPP1 = IPP.PadLeft(iLength, '0');
+            strBinaire = binaire.PadLeft(iLength, '0');
             for (int i = 0; i < (iLength / 5); i++)
-                myIPP += dico[SommePoids(myIPP1.Substring(5 * i, 5))];
-            return myIPP;
+                strCode += dico[SommePoids(strBinaire.Substring(5 * i, 5))];
+            return strCode;
         }
 
-        private int SommePoids(string IPP)
+        private int SommePoids(string bits)
         {
-            int i1 = 0;
-            for (int i = 0; i < IPP.Length; i++)
-                i1 = Convert.ToInt32(IPP.Substring(i, 1)) + 2 * i1;
-            return i1;
+            int iSomme = 0;
+            for (int i = 0; i < bits.Length; i++)
+                iSomme = Convert.ToInt32(bits.Substring(i, 1)) + 2 * iSomme;
+            return iSomme;
         }
 
         private string GetBinaire(int i, int iLength)
