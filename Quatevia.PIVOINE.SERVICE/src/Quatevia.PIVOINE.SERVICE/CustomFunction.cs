@@ -100,7 +100,7 @@ namespace Quatevia.PIVOINE.SERVICE
             br.ReadChars(2);
             br.ReadChars(8);
             br.ReadByte();
-            SomDa = Convert.ToInt16(br.ReadByte());
+            SomDa = br.ReadByte();
             br.ReadByte();
             br.ReadByte();
             br.ReadByte();
@@ -167,8 +167,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     LoadDiags(table_ref);
                 }
-                bool res = Regex.IsMatch(strDiags, @"(?<!\w)" + Regex.Escape(sCode) + @"(?!\w)");
-                return res;
+                return Regex.IsMatch(strDiags, @"(?<!\w)" + Regex.Escape(sCode) + @"(?!\w)");
             }
             catch
             {
