@@ -102,11 +102,11 @@ namespace MessageTexts {
             return Manager.GetString(TextCodec.DecodeBase64("RQBYAFAATwBSAFQAXwBPAEsA"), resourceCulture);
         }
         
-        internal static string ResourceText15() {
+        internal static string ExportParametreEchec() {
             return Manager.GetString(TextCodec.DecodeBase64("RQBYAFAATwBSAFQAXwBQAEEAUgBBAE0AXwBLAE8A"), resourceCulture);
         }
         
-        internal static string ResourceText16() {
+        internal static string ExportParametreReussi() {
             return Manager.GetString(TextCodec.DecodeBase64("RQBYAFAATwBSAFQAXwBQAEEAUgBBAE0AXwBPAEsA"), resourceCulture);
         }
         
@@ -130,11 +130,11 @@ namespace MessageTexts {
             return Manager.GetString(TextCodec.DecodeBase64("SABPAFMAUABfAFAATQBTAEkAXwBOAE8ATgBfAFQAUgBPAFUAVgBFAA=="), resourceCulture);
         }
         
-        internal static string ResourceText22() {
+        internal static string ImportParametreEchec() {
             return Manager.GetString(TextCodec.DecodeBase64("SQBNAFAATwBSAFQAXwBQAEEAUgBBAE0AXwBLAE8A"), resourceCulture);
         }
         
-        internal static string ResourceText23() {
+        internal static string ImportParametreReussi() {
             return Manager.GetString(TextCodec.DecodeBase64("SQBNAFAATwBSAFQAXwBQAEEAUgBBAE0AXwBPAEsA"), resourceCulture);
         }
         
@@ -142,15 +142,15 @@ namespace MessageTexts {
             return Manager.GetString(TextCodec.DecodeBase64("SQBOAEYATwA="), resourceCulture);
         }
         
-        internal static string ResourceText25() {
+        internal static string RepertoireNonAutorise() {
             return Manager.GetString(TextCodec.DecodeBase64("TgBPAFQAXwBBAFUAVABIAE8AUgBJAFMAQQBUAEkATwBOAA=="), resourceCulture);
         }
         
-        internal static string ResourceText26() {
+        internal static string ParametreEnregistre() {
             return Manager.GetString(TextCodec.DecodeBase64("UABBAFIAQQBNAF8ARQBOAFIARQBHAEkAUwBUAFIARQBSAF8ATwBLAA=="), resourceCulture);
         }
         
-        internal static string ResourceText27() {
+        internal static string ParametreEnregistreRedemarrage() {
             return Manager.GetString(TextCodec.DecodeBase64("UABBAFIAQQBNAF8AUgBFAFAAXwBPAEsA"), resourceCulture);
         }
         

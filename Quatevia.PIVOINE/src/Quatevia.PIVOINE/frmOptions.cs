@@ -106,7 +106,7 @@ public class frmOptions : Form
 					txtRepTravail.Text = folderBrowserDialog.SelectedPath;
 					return;
 				}
-				throw new Exception(MessageTexts.LocalizedStrings.ResourceText25());
+				throw new Exception(MessageTexts.LocalizedStrings.RepertoireNonAutorise());
 			}
 		}
 		catch (Exception ex)
@@ -126,7 +126,7 @@ public class frmOptions : Form
 					txtRepSauvegarde.Text = folderBrowserDialog.SelectedPath;
 					return;
 				}
-				throw new Exception(MessageTexts.LocalizedStrings.ResourceText25());
+				throw new Exception(MessageTexts.LocalizedStrings.RepertoireNonAutorise());
 			}
 		}
 		catch (Exception ex)
@@ -150,12 +150,12 @@ public class frmOptions : Form
 			ciParamEpop.ConfigurationToFile();
 			if (Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde != txtRepSauvegarde.Text || repAncien != txtRepTravail.Text)
 			{
-				MessageBox.Show(MessageTexts.LocalizedStrings.ResourceText27(), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(MessageTexts.LocalizedStrings.ParametreEnregistreRedemarrage(), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				Application.Exit();
 			}
 			else
 			{
-				MessageBox.Show(MessageTexts.LocalizedStrings.ResourceText26(), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(MessageTexts.LocalizedStrings.ParametreEnregistre(), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				Close();
 			}
 		}
@@ -179,11 +179,11 @@ public class frmOptions : Form
 		}
 		if (ParamRepertoire.ExporterParametre(TextCodec.DecodeBase64("UABJAFYATwBJAE4ARQA="), folderBrowserDialog.SelectedPath + TextCodec.DecodeBase64("")))
 		{
-			MessageBox.Show(string.Format(MessageTexts.LocalizedStrings.ResourceText16(), folderBrowserDialog.SelectedPath + TextCodec.DecodeBase64("")), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(string.Format(MessageTexts.LocalizedStrings.ExportParametreReussi(), folderBrowserDialog.SelectedPath + TextCodec.DecodeBase64("")), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 		else
 		{
-			MessageBox.Show(MessageTexts.LocalizedStrings.ResourceText15(), TextCodec.DecodeBase64("RQByAHIAZQB1AHIA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(MessageTexts.LocalizedStrings.ExportParametreEchec(), TextCodec.DecodeBase64("RQByAHIAZQB1AHIA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 	}
 
@@ -195,11 +195,11 @@ public class frmOptions : Form
 		}
 		if (ParamRepertoire.ImporterParametre(openFileDialog.FileName, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + TextCodec.DecodeBase64("XABBAFQASQBIAFwA")))
 		{
-			MessageBox.Show(MessageTexts.LocalizedStrings.ResourceText23(), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(MessageTexts.LocalizedStrings.ImportParametreReussi(), TextCodec.DecodeBase64("SQBuAGYAbwByAG0AYQB0AGkAbwBuAA=="), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 		else
 		{
-			MessageBox.Show(MessageTexts.LocalizedStrings.ResourceText22(), TextCodec.DecodeBase64("RQByAHIAZQB1AHIA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(MessageTexts.LocalizedStrings.ImportParametreEchec(), TextCodec.DecodeBase64("RQByAHIAZQB1AHIA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 	}
 
