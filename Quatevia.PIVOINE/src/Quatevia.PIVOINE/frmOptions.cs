@@ -272,7 +272,7 @@ public class frmOptions : Form
 		btnExporter.UseVisualStyleBackColor = true;
 		btnExporter.Click += btnExporter_Click;
 		btnRepSauvegarde.FlatStyle = FlatStyle.Popup;
-		btnRepSauvegarde.Image = Resources.GetBitmapResource6();
+		btnRepSauvegarde.Image = Resources.ImageChoixRepertoire();
 		btnRepSauvegarde.Location = new Point(731, 58);
 		btnRepSauvegarde.Name = TextCodec.DecodeBase64("YgB0AG4AUgBlAHAAUwBhAHUAdgBlAGcAYQByAGQAZQA=");
 		btnRepSauvegarde.Size = new Size(31, 34);
@@ -280,7 +280,7 @@ public class frmOptions : Form
 		btnRepSauvegarde.UseVisualStyleBackColor = true;
 		btnRepSauvegarde.Click += btnRepSauvegarde_Click;
 		btnRepTravail.FlatStyle = FlatStyle.Popup;
-		btnRepTravail.Image = Resources.GetBitmapResource6();
+		btnRepTravail.Image = Resources.ImageChoixRepertoire();
 		btnRepTravail.Location = new Point(731, 8);
 		btnRepTravail.Name = TextCodec.DecodeBase64("YgB0AG4AUgBlAHAAVAByAGEAdgBhAGkAbAA=");
 		btnRepTravail.Size = new Size(31, 34);

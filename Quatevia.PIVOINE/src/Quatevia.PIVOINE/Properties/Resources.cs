@@ -10,7 +10,7 @@ namespace Quatevia.PIVOINE.Properties
         /// <summary>
         /// Image des boutons de choix de répertoire : l'image d'origine manque, une image vierge la remplace
         /// </summary>
-        internal static Bitmap GetBitmapResource6()
+        internal static Bitmap ImageChoixRepertoire()
         {
             return new Bitmap(16, 16);
         }
