@@ -104,8 +104,8 @@ namespace Quatevia.PIVOINE.SERVICE
             if (!Directory.Exists(OutputDir))
                 throw new DirectoryNotFoundException();
 
-            File.Delete(OutputDir + StringManager.FichierFixRPA);
-            File.Delete(OutputDir + StringManager.FichierVarRPA);
+            File.Delete(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_FIX_RPA);
+            File.Delete(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_VAR_RPA);
 
             StreamWriter swfix = null;
             StreamWriter swvar = null;
@@ -113,8 +113,8 @@ namespace Quatevia.PIVOINE.SERVICE
 
             try
             {
-                swfix = new StreamWriter(OutputDir + StringManager.FichierFixRPA, false, Encoding.Default); //Pas d'append car l'on reparti de 0
-                swvar = new StreamWriter(OutputDir + StringManager.FichierVarRPA, false, Encoding.Default);
+                swfix = new StreamWriter(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_FIX_RPA, false, Encoding.Default); //Pas d'append car l'on reparti de 0
+                swvar = new StreamWriter(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_VAR_RPA, false, Encoding.Default);
                 sr = new StreamReader(FileToProcess, Encoding.Default);
 
                 string strRim = string.Empty;
@@ -197,11 +197,11 @@ namespace Quatevia.PIVOINE.SERVICE
 
             try
             {
-                File.Delete(OutputDir + StringManager.FichierFixRPS);
-                File.Delete(OutputDir + StringManager.FichierVarRPS);
+                File.Delete(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_FIX_RPS);
+                File.Delete(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_VAR_RPS);
 
-                swfix = new StreamWriter(OutputDir + StringManager.FichierFixRPS, false, Encoding.Default); //Pas d'append car l'on reparti de 0
-                swvar = new StreamWriter(OutputDir + StringManager.FichierVarRPS, false, Encoding.Default);
+                swfix = new StreamWriter(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_FIX_RPS, false, Encoding.Default); //Pas d'append car l'on reparti de 0
+                swvar = new StreamWriter(OutputDir + Path.DirectorySeparatorChar + P05_P06_OUT_FILE_VAR_RPS, false, Encoding.Default);
                 sr = new StreamReader(FileToProcess, Encoding.Default);
 
                 while ((strRim = sr.ReadLine()) != null)
